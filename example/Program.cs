@@ -37,6 +37,7 @@ public static class Program {
 			Add<GameManager>(new GameObject("MainCamera"));
 			AdvertisementTest ads = Add<AdvertisementTest>(new GameObject("Ads"));
 			ads.gameId = "1234567";
+			ads.testMode = true;
 			ads.btnSpeedUp = new Texture2D { name = "btnSpeedUp" };
 			ads.btnFishing = new Texture2D { name = "btnFishing" };
 			ads.btnNpower = new Texture2D { name = "btnNpower" };

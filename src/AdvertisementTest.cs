@@ -18,7 +18,7 @@ public class AdvertisementTest : MonoBehaviour {
 		if (Advertisement.isSupported) {
 			// Initialize the Advertisement system.
 			Advertisement.allowPrecache = true;
-			Advertisement.Initialize (gameId, false);
+			Advertisement.Initialize (gameId, testMode);
 		} else {
 			Debug.Log ("Platform not supported");
 		}

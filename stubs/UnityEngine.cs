@@ -141,10 +141,15 @@ namespace UnityEngine.Advertisements {
 		public static bool isSupported = true;
 		public static bool allowPrecache;
 		public static bool isInitialized;
+		static bool testAds;
 		public static ShowResult result = ShowResult.Finished;	// what Show hands the callback; no ad is played
 
-		public static void Initialize (string gameId, bool testMode) { isInitialized = true; }
+		// The service initializes once: a later call changes nothing.
+		public static void Initialize (string gameId, bool testMode) { if (!isInitialized) testAds = testMode; isInitialized = true; }
 		public static bool isReady (string placement) { return isInitialized; }
-		public static void Show (string placement, ShowOptions options) { options.resultCallback(result); }
+		public static void Show (string placement, ShowOptions options) {
+			Debug.Log(testAds ? "Showing a test ad." : "Showing a live ad.");
+			options.resultCallback(result);
+		}
 	}
 }

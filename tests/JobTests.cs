@@ -27,8 +27,10 @@ public class JobTests {
 
 	[Fact]
 	public void FinishedAdGrantsOnePowerUp () {
+		Advertisement.isInitialized = false;
 		Program.LoadLevel(1);
 		string[] lines = Frames(5);
+		Assert.Contains("Showing a test ad.", lines);
 		Assert.Contains("The ad was successfully shown.", lines);
 		Assert.Contains(lines, line => line.EndsWith("Power Up Reward"));
 		Assert.Single(PowerUps(), owned => owned);
